@@ -4,7 +4,7 @@
  */
 using UnityEngine;
 
-public class PlayerControlle : MonoBehaviour
+public class PlayerController : MonoBehaviour
 {
     public float moveSpeed;
     public float jumpForce;
@@ -13,6 +13,9 @@ public class PlayerControlle : MonoBehaviour
     private Vector3 moveDirection;
 
     public float gravityScale;
+
+    // the Euler angles that the mouse axes turn, read by SmoothPlayerCamera
+    public Vector3 InputRot { get; private set; }
 
     // Start is called before the first frame update
     void Start()
@@ -40,5 +43,7 @@ public class PlayerControlle : MonoBehaviour
         moveDirection.y = moveDirection.y + (Physics.gravity.y * gravityScale * Time.deltaTime);
 
         controller.Move(moveDirection * Time.deltaTime);
+
+        InputRot += new Vector3(-Input.GetAxis("Mouse Y"), Input.GetAxis("Mouse X"), 0);
     }
 }
