@@ -69,7 +69,7 @@ public class NodeMoveController : MonoBehaviour
 
             if(currentBiome == "Ocean" && isDisaster == true)
             {
-                OceanDisaster(moves);
+                moves = OceanDisaster(moves);
             }
 
             if (nodePosition + moves < currentNode.childNodeList.Count) //check to make sure the node position + moves will not exceed total count
@@ -161,7 +161,7 @@ public class NodeMoveController : MonoBehaviour
         }
         if (currentBiome == "Mountain" && isDisaster == true)
         {
-            MountainDisaster(moves);
+            moves = MountainDisaster(moves);
         }
 
         return nextNode != (transform.position = Vector3.MoveTowards(transform.position, nextNode, speed * Time.deltaTime)); //move to the next node based on the nodes position
@@ -216,9 +216,10 @@ public class NodeMoveController : MonoBehaviour
         return moves;
     }
 
-    public void OceanDisaster(int moves)
+    public int OceanDisaster(int moves)
     {
         moves = moves / 2;
         float nmove = Mathf.Round(moves);
+        return moves;
     }
 }

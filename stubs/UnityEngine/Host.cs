@@ -124,7 +124,12 @@ namespace UnityEngine
             try
             {
                 if (!c.routine.MoveNext())
+                {
                     c.done = true;
+                    // a routine waiting on this one goes on in the same frame
+                    foreach (Coroutine waiting in coroutines.Where(w => !w.done && w.routine.Current == c).ToList())
+                        Step(waiting);
+                }
                 else if (c.routine.Current is WaitForSeconds wait)
                     c.resumeAt = Time.now + wait.seconds;
             }
