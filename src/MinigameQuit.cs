@@ -8,6 +8,7 @@ public class MinigameQuit : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Debug.Log("Exit Minigame");
+            SceneManager.LoadScene(1);
         }
     }
 }
