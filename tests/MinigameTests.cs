@@ -21,7 +21,7 @@ public class MinigameTests
     [Fact]
     public void CoinsScoreAndGoAndTheCameraTrailsThePlayer()
     {
-        string[] shows = Shows(Run(3, "axis Horizontal 1\nwait 0.5\nshow\naxis Horizontal -1\naxis Mouse X 2\nwait 1\nshow\n"));
+        string[] shows = Shows(Run(3, "axis Horizontal 1\nwait 0.5\nshow\naxis Horizontal -1\naxis Mouse X 2\nwait 1\nshow\npress Space\nwait 0.2\nshow Player\nwait 2\nshow Player\n"));
         Assert.EndsWith("text \"Player 1: 10\"", Shown(shows[0], "Player 1 Score"));
         Assert.DoesNotContain("\nCoin 1 [", shows[0]);
         Assert.Matches(@"Spinning Coin 1 \[Untagged\] active \(-3.00, 0.00, 0.00\) \(46.50", shows[0]);
@@ -29,6 +29,8 @@ public class MinigameTests
         Assert.DoesNotContain("Spinning Coin 1 [", shows[1]);
         Assert.Contains("label \"Score : 1\"", shows[1]);
         Assert.Contains("Camera [Untagged] active (-2.50, 0.50, 0.00) (0.00, 120.00, 0.00)", shows[1]);
+        Assert.Matches(@"Player \[Player\] active \(-3.58, 1.\d\d, 0.00\)", shows[2]);
+        Assert.Contains("Player [Player] active (-13.58, 0.00, 0.00)", shows[3]);
     }
 
     [Fact]

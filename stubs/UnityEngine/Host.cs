@@ -250,7 +250,7 @@ namespace UnityEngine
         public static void Quit() => quitRequested = true;
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {
