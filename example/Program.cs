@@ -33,11 +33,16 @@ public static class Program
     static void Command(string[] words)
     {
         string rest = string.Join(" ", words.Skip(1));
-        GameObject target = words.Length > 2 ? GameObject.Find(words[words[0] == "mouse" ? 2 : 1]) : null;
-        if ((words[0] == "click" || words[0] == "mouse") && target == null)
+        GameObject target = null;
+        if (words[0] == "click" || words[0] == "mouse")
         {
-            Console.WriteLine("No active object named " + words[words[0] == "mouse" ? 2 : 1]);
-            return;
+            string name = words[words[0] == "mouse" ? 2 : 1];
+            target = GameObject.Find(name);
+            if (target == null)
+            {
+                Console.WriteLine("No active object named " + name);
+                return;
+            }
         }
         switch (words[0])
         {
