@@ -57,7 +57,7 @@ namespace UnityEngine
             Physics.Step();
             Send(all, "Update");
             foreach (Coroutine c in coroutines.ToList())
-                if (!c.done && c.owner.gameObject.activeInHierarchy && Ready(c))
+                if (!c.done && c.owner != null && c.owner.gameObject.activeInHierarchy && Ready(c))
                     Step(c);
             coroutines.RemoveAll(c => c.done || c.owner == null);
             Send(all, "LateUpdate");
