@@ -71,6 +71,14 @@ public class NodeMoveController : MonoBehaviour
             {
                 moves = OceanDisaster(moves);
             }
+            if (currentBiome == "Firelands" && isDisaster == true)
+            {
+                FirelandsDisaster();
+            }
+            if (currentBiome == "Mountain" && isDisaster == true)
+            {
+                moves = MountainDisaster(moves);
+            }
 
             if (nodePosition + moves < currentNode.childNodeList.Count) //check to make sure the node position + moves will not exceed total count
             {
@@ -155,15 +163,6 @@ public class NodeMoveController : MonoBehaviour
     }
     bool MoveToNextNode(Vector3 nextNode)
     {
-        if (currentBiome == "Firelands" && isDisaster == true)
-        {
-            FirelandsDisaster();
-        }
-        if (currentBiome == "Mountain" && isDisaster == true)
-        {
-            moves = MountainDisaster(moves);
-        }
-
         return nextNode != (transform.position = Vector3.MoveTowards(transform.position, nextNode, speed * Time.deltaTime)); //move to the next node based on the nodes position
     }
 

@@ -32,6 +32,7 @@ public class PlayerController : MonoBehaviour
 
         if(controller.isGrounded)
         {
+            moveDirection.y = 0; // a fall starts from rest
             if(Input.GetButtonDown("Jump"))
             {
                 moveDirection.y = jumpForce;

@@ -31,7 +31,7 @@ public class PlayerPickup : MonoBehaviour
 
     //loads every non-active item into an array called "Items"
     public void loadActiveItems(){
-        items = Resources.LoadAll("Asssets/Prefabs/Passive Items") as GameObject[];
+        items = Resources.LoadAll<GameObject>("Prefabs/Passive Items");
     }
 
     //equips the parameters it passes into the weapon slot or to the item slot
@@ -100,7 +100,7 @@ public class PlayerPickup : MonoBehaviour
         if(collision.gameObject.name == "Node - Pickup Tier 2")
         {
             Debug.Log("Weapon Pickup Tier 2");
-            RandomItemWeapon(1);
+            RandomItemWeapon(2);
         }
         if(collision.gameObject.name == "Node - Minigame 1")
         {

@@ -47,6 +47,7 @@ public class TurnController : MonoBehaviour
     public int tier = 1;
 
     public int currentTurn = 1;
+    Coroutine turnRoutine;
     void Update()
     {
         if (currentPlayer == 1) //update camera position to player 1
@@ -92,13 +93,13 @@ public class TurnController : MonoBehaviour
 
         if (playersAlive == 1)
         {
-            if(player1 != null) //if player 1 is the last one to survive, show win screen 1.
+            if(player1Unit.curHealth > 0) //if player 1 is the last one to survive, show win screen 1.
             {
                 winScreen1.SetActive(true);
             }
-            if (player2 != null) //if player 2 is the last one to survive, show win screen 1.
+            if (player2Unit.curHealth > 0) //if player 2 is the last one to survive, show win screen 2.
             {
-                winScreen1.SetActive(true);
+                winScreen2.SetActive(true);
             }
             if (player3 != null) //if player 3 is the last one to survive, show win screen 1.
             {
@@ -144,7 +145,7 @@ public class TurnController : MonoBehaviour
 
         startGameButton.SetActive(false); //after the game has started and everything has been setup, remove the button from the screen.
         Debug.Log("Game started");
-        StartCoroutine(TurnRoutine());
+        turnRoutine = StartCoroutine(TurnRoutine());
 
         totalPlayers = playersAlive;
     }
@@ -279,7 +280,7 @@ public class TurnController : MonoBehaviour
 
     IEnumerator EndGame(int player)
     {
-        StopCoroutine(TurnRoutine()); //stops the turn time coroutine
+        StopCoroutine(turnRoutine); //stops the turn time coroutine
         player1.SetActive(false); //deactivate player 1's game object
         player2.SetActive(false); //deactivate the player 2's game object
         if (player == 1)

@@ -119,6 +119,12 @@ public class BoardTests
         Assert.Contains("Player 2 has 19 health remaining", printed);
         Assert.Contains("Player 2 has died! oof", printed);
         Assert.Contains("Win Screen 1 [Untagged] active", shows.Last());
+        Assert.Contains("Win Screen 2 [Untagged] inactive", shows.Last());
+
+        // player 1 walks; then player 2 picks up and fires each round: three bombs
+        string show = Shows(Run(1, Start + "press T\nwait 3\npress E\n" + Repeat("press I\npress F\nwait 1\npress E\npress E\n", 3) + "show Win\n", seed: 11))[0];
+        Assert.Contains("Win Screen 1 [Untagged] inactive", show);
+        Assert.Contains("Win Screen 2 [Untagged] active", show);
     }
 
     [Fact]
@@ -137,19 +143,22 @@ public class BoardTests
     }
 
     [Fact]
-    public void InADisasterMountainStopsTheWalkAndFirelandsBurn()
+    public void InADisasterMountainMayCancelTheRollAndFirelandsBurnOnce()
     {
         // two rolls take player 1 into the Mountain (x 12) or the Firelands (x 14); round 10 rolls again
         string walk = Start + "press T\nwait 3\npress E\npress E\npress T\nwait 3\nshow Player 1\n" + Repeat("press E\n", 16) + "press T\nwait 3\nshow\n";
-        string[] shows = Shows(Run(1, walk, seed: 11));
+        string[] shows = Shows(Run(1, walk, seed: 15));
         Assert.Contains("Player 1(Clone) [Player 1] active (12.00, 1.00, 0.00)", shows[0]);
-        Assert.DoesNotMatch("Dice Rolled: 1", Shown(shows[1], "Dice Value"));
-        Assert.Contains("Player 1(Clone) [Player 1] active (14.00, 1.00, 0.00)", shows[1]);
+        Assert.EndsWith("text \"Dice Rolled: 6\"", Shown(shows[1], "Dice Value"));
+        Assert.Contains("Player 1(Clone) [Player 1] active (24.00, 1.00, 0.00)", shows[1]);
+        shows = Shows(Run(1, walk, seed: 28));
+        Assert.EndsWith("text \"Dice Rolled: 6\"", Shown(shows[1], "Dice Value"));
+        Assert.Contains("Player 1(Clone) [Player 1] active (12.00, 1.00, 0.00)", shows[1]);
 
         string printed = Run(1, walk, seed: 7);
         shows = Shows(printed);
         Assert.Contains("Player 1(Clone) [Player 1] active (14.00, 1.00, 0.00)", shows[0]);
-        Assert.Contains("Ignite rolled 2 for player: Player 1(Clone)", printed);
-        Assert.EndsWith("text \"17\"", Shown(shows[1], "Health 1"));
+        Assert.Single(Regex.Matches(printed, "Ignite rolled 2 for player: Player 1\\(Clone\\)"));
+        Assert.EndsWith("text \"29\"", Shown(shows[1], "Health 1"));
     }
 }

@@ -238,7 +238,6 @@ namespace UnityEngine
         public static void Add(string path, Object asset) => assets.Add((path, asset));
 
         public static T[] LoadAll<T>(string path) where T : Object => assets.Where(a => a.path == path).Select(a => a.asset).OfType<T>().ToArray();
-        public static Object[] LoadAll(string path) => LoadAll<Object>(path);
 
         internal static void Reset() => assets.Clear();
     }

@@ -203,11 +203,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Method(GetType(), methodName, 0).Invoke(this, null));
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Host.coroutines.Where(c => c.routine == routine))
-                c.done = true;
-        }
+        public void StopCoroutine(Coroutine routine) => routine.done = true;
     }
 
     public class ScriptableObject : Object { }
