@@ -56,18 +56,13 @@ public class ScoreController : MonoBehaviour
     /// Rewrites all four labels every time, so every Text field must be assigned or this fails.
     /// </summary>
     public void UpdateScore(){
-        string player1London;
-        player1London = "Player 1: " + player1ScoreValue;
-        player1Score.text = player1London;
+        player1Score.text = "Player 1: " + player1ScoreValue;
 
-        player1London = "Player 2: " + player2ScoreValue;
-        player2Score.text = player1London;
+        player2Score.text = "Player 2: " + player2ScoreValue;
 
-        player1London = "Player 3: " + player3ScoreValue;
-        player3Score.text = player1London;
+        player3Score.text = "Player 3: " + player3ScoreValue;
 
-        player1London = "Player 4: " + player4ScoreValue;
-        player4Score.text = player1London;
+        player4Score.text = "Player 4: " + player4ScoreValue;
     }
 
 
