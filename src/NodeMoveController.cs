@@ -58,8 +58,7 @@ public class NodeMoveController : MonoBehaviour
         if (nodePosition == currentNode.childNodeList.Count - 1) //check for when the respective player has reached the end
         {
             //End the game
-            var endPlayerID = unit.playerID;
-            turnController.EndGameWrapper(endPlayerID);
+            turnController.EndGameWrapper(unit.playerID);
         }
 
         if (currentPlayerTurn == unit.playerID && hasMoved == false && Input.GetKeyDown(KeyCode.T) && isMoving == false) //check for current player
@@ -115,7 +114,7 @@ public class NodeMoveController : MonoBehaviour
         isMoving = true;
         while (moves > 0) //move the amount of nodes forwards until we reach 0 nodes left in the range.
         {
-            Vector3 nextPos = currentNode.childNodeList[nodePosition + 1].position + new Vector3(0, (float) 1, 0); //variable to get the next node position and add a +1 to the y coords to make it hover above the node
+            Vector3 nextPos = currentNode.childNodeList[nodePosition + 1].position + new Vector3(0, 1, 0); //variable to get the next node position and add a +1 to the y coords to make it hover above the node
             while(MoveToNextNode(nextPos))
             {
                 yield return null;
@@ -148,7 +147,7 @@ public class NodeMoveController : MonoBehaviour
     {
         while (bombMove > 0) //move the amount of nodes backwards until we reach 0 nodes left in the range.
         {
-            Vector3 nextPos = currentNode.childNodeList[nodePosition - 1].position + new Vector3(0, (float)1, 0); //variable to get the previous node position and add a +1 to the y coords to make it hover above the node
+            Vector3 nextPos = currentNode.childNodeList[nodePosition - 1].position + new Vector3(0, 1, 0); //variable to get the previous node position and add a +1 to the y coords to make it hover above the node
             while (MoveToNextNode(nextPos))
             {
                 yield return null;
@@ -218,7 +217,6 @@ public class NodeMoveController : MonoBehaviour
     public int OceanDisaster(int moves)
     {
         moves = moves / 2;
-        float nmove = Mathf.Round(moves);
         return moves;
     }
 }

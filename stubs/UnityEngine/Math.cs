@@ -129,7 +129,6 @@ namespace UnityEngine
         public const float Deg2Rad = (float)Math.PI / 180;
         public const float Rad2Deg = 180 / (float)Math.PI;
         public static float Log10(float f) => (float)Math.Log10(f);
-        public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
     }
 
