@@ -32,7 +32,7 @@ public class WeaponControllerr : MonoBehaviour
     void fireProjectile()
     {
         //Instantiate equip's projectile prefab at position and rotation of the weapon
-        GameObject newProject = Instantiate(projectilePrefab, transform.position, transform.rotation);
+        GameObject newProjectile = Instantiate(projectilePrefab, transform.position, transform.rotation);
         //Set target to unit other than user, based on tag
         if (transform.parent.parent.GetComponent<Unit>().playerID == 1)
         {
@@ -46,7 +46,7 @@ public class WeaponControllerr : MonoBehaviour
         Debug.Log("Projectile target: " + target.name + " at: " + target.transform.position);
 
         //move towards target
-        newProject.GetComponent<Rigidbody>().velocity = ((target.transform.position) - gameObject.transform.position).normalized * projectilePower;
+        newProjectile.GetComponent<Rigidbody>().velocity = ((target.transform.position) - gameObject.transform.position).normalized * projectilePower;
 
         //remove
         Destroy(gameObject);
